@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class Containeer<T> : MonoBehaviour
+{
+    public abstract T GetItem(int id);
+}

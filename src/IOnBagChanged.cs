@@ -1,0 +1,4 @@
+public interface IOnBagChanged
+{
+    void OnBagChanged();
+}
