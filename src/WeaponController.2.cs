@@ -19,13 +19,13 @@ public class WeaponController : MonoBehaviour
 
         // The _multiple image is hidden on every change.
         _multiple.gameObject.SetActive(false);
+        _currentWeaponObject = weapon;
 
         if (weapon != null)
         {
             // Parented before Init, because Init restores local position and angles.
             weapon.GameObject.transform.parent = transform;
             weapon.Init(transform);
-            _currentWeaponObject = weapon;
             _currentWeaponObject.Multiple = _multiple;
         }
     }
