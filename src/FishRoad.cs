@@ -68,9 +68,9 @@ public class FishRoad : MonoBehaviour, IWeapon
             _float.transform.parent = null;
 
             // Lifted and levelled before launch, so its forward is horizontal and the velocity
-            // goes flat along the world axis.
+            // goes flat where the rod faces.
             _float.transform.position += new Vector3(0, 0.3f, 0f);
-            _float.transform.eulerAngles = Vector3.zero;
+            _float.transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
 
             _float.GetComponent<Rigidbody>().isKinematic = false;
             _float.GetComponent<Rigidbody>().velocity = _float.transform.forward * _force;

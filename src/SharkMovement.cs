@@ -86,7 +86,9 @@ public class SharkMovement : MonoBehaviour
     {
         _isAttack = true;
 
-        var distance = Vector3.Distance(transform.position, player.transform.position);
+        // Measured on the water plane, as the shark follows the player at its own height.
+        var distance = Vector3.Distance(transform.position, new Vector3(player.transform.position.x,
+            transform.position.y, player.transform.position.z));
 
         // Damage is dealt on every call within reach, so the damage per second depends on how
         // often this is called.

@@ -34,9 +34,10 @@ public class WeaponController : MonoBehaviour
     {
         if (_currentWeaponObject != null)
         {
-            Destroy(_currentWeaponObject.GameObject);
+            ContaineerManager.GetInstance().DestroyWeapon(_currentWeaponObject.GameObject);
         }
 
+        _currentWeaponObject = null;
         _multiple.gameObject.SetActive(false);
     }
 

@@ -24,6 +24,15 @@ public class ToolTests
         Assert.False(scene.SlotActives[1].gameObject.activeSelf);
         scene.WeaponController.ActionDown();
         Assert.Same(scene.Rod.transform, scene.Float.transform.parent);
+
+        // Clearing the hand puts the rod back in the pool, where the hotbar finds it again.
+        scene.Slots[1].OnElementClick();
+        scene.WeaponController.ClearWeapon();
+        scene.WeaponController.ActionDown();
+        Assert.Same(scene.Rod.transform, scene.Float.transform.parent);
+        Assert.True(scene.Rod);
+        scene.Slots[1].OnElementClick();
+        Assert.Same(scene.Rod, scene.HeldWeapon.GameObject);
     }
 
     [Fact]
@@ -37,7 +46,12 @@ public class ToolTests
 
         scene.Wait(5.1f);
         Assert.Equal(1, scene.Bag.BagItems.Single(i => i.ItemID == (int)ItemType.Salmon).Count);
+        // Turned to the right, the player casts to the right.
+        scene.Player.transform.eulerAngles = new Vector3(0, 90, 0);
         scene.WeaponController.ActionDown();
+        var velocity = scene.Float.GetComponent<Rigidbody>().velocity;
+        Assert.Equal(15, velocity.x, 3);
+        Assert.Equal(0, velocity.z, 3);
         scene.Wait(5.1f);
         Assert.Equal(2, scene.Bag.BagItems.Single(i => i.ItemID == (int)ItemType.Salmon).Count);
         Assert.Same(scene.Rod.transform, scene.Float.transform.parent);

@@ -51,5 +51,11 @@ public class WorldTests
         scene.Land();
         scene.Wait(1);
         Assert.NotEqual(bitten, scene.Shark.transform.position);
+
+        // A swimmer above the shark's depth is bitten too.
+        scene.Player.transform.position = new Vector3(0, 1, 0);
+        scene.Swimming = true;
+        scene.Wait(20);
+        Assert.True(scene.Bars[0].fillAmount < 0.85f);
     }
 }
