@@ -22,7 +22,7 @@ public class InstrumentElement : MonoBehaviour
             _item = value;
             // A slot counts as empty when its count is zero or less or its ID is -1; empty slots
             // hide image and count.
-            _isEmpty = (_item.Count <= 0 || _item.ItemID == -1) ? true : false;
+            _isEmpty = _item.Count <= 0 || _item.ItemID == -1;
             DrawSelf();
         }
     }

@@ -15,7 +15,7 @@ public class Item
     public byte Type { get; set; }
     public Item Clone()
     {
-        var result= new Item
+        return new Item
         {
             ID = ID,
             Name = Name,
@@ -23,7 +23,6 @@ public class Item
             Requires = new List<Require>(Requires),
             Type = Type
         };
-        return result;
     }
 }
 public class Require

@@ -30,7 +30,7 @@ public class ResourcesPool : MonoBehaviour{
     private void InitPool(int count) {
         foreach (GameObject prefab in _prefabList) {
             for (int i = 0; i < count; i++) {
-                var obj = (GameObject)Instantiate(prefab, transform);
+                var obj = Instantiate(prefab, transform);
                 obj.transform.localPosition = Vector3.zero;
                 obj.SetActive(false);
                 _pool.Add(obj);
