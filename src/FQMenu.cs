@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
 using System.Diagnostics;
@@ -53,15 +52,14 @@ public class FQMenu : MonoBehaviour{
         //设定文本上下左右居中
         GUI.skin.customStyles[0].alignment = TextAnchor.MiddleCenter;
         GUI.skin.customStyles[0].fontSize = 17;
-        Vector2 ve2 = Vector2.zero;
         float x = 15;
         // Places the 35 px tall label flush with the bottom edge; at a 720 px screen height, y is
         // 685.
         float y = Screen.height - 35;
 
         GUI.skin.customStyles[0].normal.textColor = Color.black;
-        // The black copy is drawn first, offset 2 px right and down, so the yellow copy at 67
-        // paints over it and the black shows only as a drop shadow.
+        // The black copy is drawn first, offset 2 px right and down, so the yellow copy drawn
+        // after it paints over it and the black shows only as a drop shadow.
         GUI.Label(new Rect(x + 2, y + 2, 150, 35), "Sample汉化/手游交流群\n100000001", GUI.skin.customStyles[0]);
 
         GUI.skin.customStyles[0].normal.textColor = Color.yellow;

@@ -50,12 +50,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Vector2
-    {
-        public float x, y;
-        public static Vector2 zero => new Vector2();
-    }
-
     public struct Quaternion
     {
         public Vector3 eulerAngles;
