@@ -32,13 +32,7 @@ public class WeaponController : MonoBehaviour
 
     public void ClearWeapon()
     {
-        if (_currentWeaponObject != null)
-        {
-            ContaineerManager.GetInstance().DestroyWeapon(_currentWeaponObject.GameObject);
-        }
-
-        _currentWeaponObject = null;
-        _multiple.gameObject.SetActive(false);
+        SetWeapon(null);
     }
 
     public void Action()
